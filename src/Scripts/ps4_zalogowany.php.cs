@@ -1,6 +1,5 @@
 using System;
 using Pchp.Core;
-using Pchp.Core.Reflection;
 using Pchp.Library;
 using Peachpie.Library.MySql.MySqli;
 

@@ -1,13 +1,9 @@
 using Pchp.Core;
-using Peachpie.Library.PDO;
 using Peachpie.Library.MySql.MySqli;
-using Peachpie.Library.XmlDom;
 using Pchp.Core.Utilities;
 using Pchp.Library;
-using Pchp.Library.Streams;
 using Pchp.Library.Spl;
 using Pchp.Core.Dynamic;
-using Pchp.Core.Reflection;
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -180,7 +176,7 @@ namespace a
 					ctx.Session.SetItemValue(new IntStringKey("e_rok"), (PhpValue)"Pole nie może być puste!");
 				}
 
-				if (ctx.CheckIncludeOnce<connect_gry_php>()) connect_gry_php.Main(ctx, locals, @this, @static);
+				if (ctx.CheckIncludeOnce<Scripts.connect_gry_php>()) Scripts.connect_gry_php.Main(ctx, locals, @this, @static);
 
 				locals.SetItemValue(new IntStringKey("polaczenie"), PhpValue.FromClass((object)new mysqli(ctx, ((PhpHashtable)locals)["host2"].AsString(ctx), ((PhpHashtable)locals)["db_tytuł"].AsString(ctx), ((PhpHashtable)locals)["db_wydawca"].AsString(ctx), ((PhpHashtable)locals)["db_name"].AsString(ctx), -1, (string)null, 0)));
 

@@ -43,7 +43,7 @@ namespace a
                     @locals.SetItemValue(new global::Pchp.Core.IntStringKey(@"wszystko_OK"), (global::Pchp.Core.PhpValue)false);
                     @ctx.Session.SetItemValue(new global::Pchp.Core.IntStringKey(@"e_rok"), (global::Pchp.Core.PhpValue)"Pole nie może być puste!");
                 }
-                if (@ctx.CheckIncludeOnce<global::a.connect_gry_php>()) global::a.connect_gry_php.Main(@ctx, @locals, @this, @self);
+                if (@ctx.CheckIncludeOnce<global::Scripts.connect_gry_php>()) global::Scripts.connect_gry_php.Main(@ctx, @locals, @this, @self);
                 string host = ((global::Pchp.Core.PhpHashtable)@locals)[@"host2"].AsString(@ctx);
                 string user = ((global::Pchp.Core.PhpHashtable)@locals)[@"db_tytuł"].AsString(@ctx);
                 string password = ((global::Pchp.Core.PhpHashtable)@locals)[@"db_wydawca"].AsString(@ctx);

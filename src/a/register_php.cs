@@ -1,5 +1,4 @@
 using Pchp.Core;
-using Pchp.Core.Reflection;
 using System;
 using System.Runtime.CompilerServices;
 
