@@ -40,6 +40,9 @@ namespace Peachpie.Library.MySql.MySqli
 		/// <summary>A mysqli_result for a statement that gives rows, else true; false on an error.</summary>
 		public PhpValue query(string query) => Run(new MySqlCommand(query, _connection));
 
+		/// <summary>A statement whose values stand as ? and are bound by <see cref="mysqli_stmt.bind_param"/>.</summary>
+		public mysqli_stmt prepare(string query) => new mysqli_stmt(this, new MySqlCommand(query, _connection));
+
 		public string real_escape_string(string str) => MySqlHelper.EscapeString(str);
 
 		public bool close()
@@ -62,6 +65,30 @@ namespace Peachpie.Library.MySql.MySqli
 				return false;
 			}
 		}
+	}
+
+	public class mysqli_stmt
+	{
+		readonly mysqli _mysqli;
+		readonly MySqlCommand _command;
+		PhpValue _result;
+
+		internal mysqli_stmt(mysqli mysqli, MySqlCommand command) { _mysqli = mysqli; _command = command; }
+
+		/// <summary>Binds the values to the ? in their order; each is sent as a string, as the type letters "s" say.</summary>
+		public bool bind_param(string types, params PhpValue[] vars)
+		{
+			foreach (var value in vars) _command.Parameters.Add(new MySqlParameter { Value = value.ToString() });
+			return true;
+		}
+
+		public bool execute()
+		{
+			_result = _mysqli.Run(_command);
+			return _result.ToBoolean();
+		}
+
+		public mysqli_result get_result() => _result.Object as mysqli_result;
 	}
 
 	public class mysqli_result
