@@ -32,6 +32,8 @@ namespace Pchp.Core
 
 		public PhpArray Session { get; set; } = new PhpArray();
 
+		internal string SessionId { get; set; }
+
 		public void OnInclude<TScript>() => _included.Add(typeof(TScript));
 
 		/// <summary>Whether include_once should still run the script.</summary>

@@ -23,9 +23,13 @@ namespace Pchp.Library
 				id = Guid.NewGuid().ToString("N");
 				ctx.HttpContext.Response.Cookies.Append(CookieName, id, new CookieOptions { Path = "/" });
 			}
+			ctx.SessionId = id;
 			ctx.Session = Sessions.GetOrAdd(id, _ => new PhpArray());
 			return true;
 		}
+
+		/// <summary>Drops the stored session; a later request with the same cookie starts an empty one.</summary>
+		public static bool session_destroy(Context ctx) => ctx.SessionId != null && Sessions.TryRemove(ctx.SessionId, out _);
 	}
 
 	public static class Web

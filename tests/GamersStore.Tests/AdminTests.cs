@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -19,22 +18,13 @@ namespace GamersStore.Tests
 
 		public Task DisposeAsync() => Site.Sql("admini", "DELETE FROM admini WHERE login = @p0", _login);
 
-		Task<HttpResponseMessage> Post(string page, params (string, string)[] fields)
-		{
-			var form = new List<KeyValuePair<string, string>>();
-			foreach (var (name, value) in fields) form.Add(new KeyValuePair<string, string>(name, value));
-			return _browser.PostAsync(page, new FormUrlEncodedContent(form));
-		}
-
-		static string PathOf(HttpResponseMessage response) => response.RequestMessage.RequestUri.AbsolutePath;
-
-		Task<HttpResponseMessage> SignIn(string haslo = "tajne") => Post("/login_admin.php", ("login", _login), ("haslo", haslo));
+		Task<HttpResponseMessage> SignIn(string haslo = "tajne") => Site.Post(_browser, "/login_admin.php", ("login", _login), ("haslo", haslo));
 
 		[Fact]
 		public async Task AWrongPasswordLeadsBackToPanelWithTheError()
 		{
 			var response = await SignIn("zle");
-			Assert.Equal("/panel.php", PathOf(response));
+			Assert.Equal("/panel.php", Site.PathOf(response));
 			Assert.Contains("Nieprawidłowy login lub hasło!", await response.Content.ReadAsStringAsync());
 		}
 
@@ -42,12 +32,12 @@ namespace GamersStore.Tests
 		public async Task SigningInLeadsToThePlatformChoiceAndPanelSendsThereToo()
 		{
 			var response = await SignIn();
-			Assert.Equal("/index_admin.php", PathOf(response));
+			Assert.Equal("/index_admin.php", Site.PathOf(response));
 			var page = await response.Content.ReadAsStringAsync();
 			Assert.Contains("Wybierz platformę", page);
 			Assert.Contains("href=\"ps4_admin.php\"", page);
 			Assert.Contains("href=\"ps5_admin.php\"", page);
-			Assert.Equal("/index_admin.php", PathOf(await _browser.GetAsync("/panel.php")));
+			Assert.Equal("/index_admin.php", Site.PathOf(await _browser.GetAsync("/panel.php")));
 		}
 
 		[Theory]
@@ -57,7 +47,7 @@ namespace GamersStore.Tests
 		public async Task AdminPagesSendAVisitorWithoutASessionToPanel(string page)
 		{
 			var response = await _browser.GetAsync(page);
-			Assert.Equal("/panel.php", PathOf(response));
+			Assert.Equal("/panel.php", Site.PathOf(response));
 			Assert.Contains("action=\"login_admin.php\"", await response.Content.ReadAsStringAsync());
 		}
 
@@ -70,10 +60,10 @@ namespace GamersStore.Tests
 			await SignIn();
 			try
 			{
-				var response = await Post($"/{table}_dodaj.php", ("tytuł", title), ("wydawca", "Wydawca"), ("rok", "2024"));
-				Assert.Equal("/pododaniu.php", PathOf(response));
+				var response = await Site.Post(_browser, $"/{table}_dodaj.php", ("tytuł", title), ("wydawca", "Wydawca"), ("rok", "2024"));
+				Assert.Equal("/pododaniu.php", Site.PathOf(response));
 				Assert.Contains("Dodano grę!", await response.Content.ReadAsStringAsync());
-				Assert.Equal("/ps5_dodaj.php", PathOf(await _browser.GetAsync("/pododaniu.php")));
+				Assert.Equal("/ps5_dodaj.php", Site.PathOf(await _browser.GetAsync("/pododaniu.php")));
 				var row = $"Tytuł gry: {title} || Wydawca:  Wydawca || Rok premiery:  2024<br>";
 				Assert.Contains(row, await _browser.GetStringAsync($"/{table}.php"));
 				var list = await _browser.GetStringAsync($"/{table}_admin.php");
@@ -92,8 +82,8 @@ namespace GamersStore.Tests
 		public async Task AnEmptyFieldOrAYearNotOfFourCharactersIsShownAndNothingIsAdded(string table)
 		{
 			var publisher = Site.Unique("Wydawca");
-			var response = await Post($"/{table}_dodaj.php", ("tytuł", ""), ("wydawca", publisher), ("rok", "202"));
-			Assert.Equal($"/{table}_dodaj.php", PathOf(response));
+			var response = await Site.Post(_browser, $"/{table}_dodaj.php", ("tytuł", ""), ("wydawca", publisher), ("rok", "202"));
+			Assert.Equal($"/{table}_dodaj.php", Site.PathOf(response));
 			var page = await response.Content.ReadAsStringAsync();
 			Assert.Matches("name=\"tytuł\"/></center><br/>\\s*<div class=\"error\">Pole nie może być puste!</div>", page);
 			Assert.Matches("name=\"rok\"/></center><br/>\\s*<div class=\"error\">Pole nie może być puste!</div>", page);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -15,6 +16,12 @@ namespace GamersStore.Tests
 	{
 		/// <summary>A client that keeps its cookies and follows redirects, as a browser does.</summary>
 		public HttpClient Browser() => CreateClient();
+
+		public static Task<HttpResponseMessage> Post(HttpClient browser, string page, params (string Name, string Value)[] fields)
+			=> browser.PostAsync(page, new FormUrlEncodedContent(fields.Select(field => new KeyValuePair<string, string>(field.Name, field.Value))));
+
+		/// <summary>The page the browser ended on, after redirects.</summary>
+		public static string PathOf(HttpResponseMessage response) => response.RequestMessage.RequestUri.AbsolutePath;
 
 		public static string Unique(string prefix) => prefix + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
 
