@@ -143,7 +143,6 @@ namespace Pchp.Core
 		public static implicit operator PhpValue(bool value) => new PhpValue(value);
 		public static implicit operator PhpValue(long value) => new PhpValue(value);
 		public static implicit operator PhpValue(PhpString value) => new PhpValue(value.ToString());
-		public static implicit operator PhpValue(PhpArray value) => new PhpValue(value);
 
 		/// <summary>Same type and same value.</summary>
 		public bool Equals(PhpValue other) => Equals(_value, other._value);

@@ -11,9 +11,7 @@ namespace Pchp.Core.Dynamic
 	/// <summary>The class from which a dynamic call is made.</summary>
 	public readonly struct CallerTypeParam
 	{
-		public CallerTypeParam(RuntimeTypeHandle type) { Type = type; }
-
-		public RuntimeTypeHandle Type { get; }
+		public CallerTypeParam(RuntimeTypeHandle type) { }
 	}
 
 	public static class BinderFactory
