@@ -8,11 +8,10 @@ namespace GamersStore.Tests
 {
 	public class AdminTests : IClassFixture<Site>, IAsyncLifetime
 	{
-		readonly Site _site;
 		readonly HttpClient _browser;
 		readonly string _login = Site.Unique("admin");
 
-		public AdminTests(Site site) { _site = site; _browser = site.Browser(); }
+		public AdminTests(Site site) { _browser = site.Browser(); }
 
 		public Task InitializeAsync() => Site.Sql("admini", "INSERT INTO admini (login, haslo) VALUES (@p0, 'tajne')", _login);
 
