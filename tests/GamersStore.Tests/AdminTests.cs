@@ -22,7 +22,7 @@ namespace GamersStore.Tests
 		[Fact]
 		public async Task AWrongPasswordLeadsBackToPanelWithTheError()
 		{
-			var response = await SignIn("zle");
+			var response = await SignIn("Tajne");
 			Assert.Equal("/panel.php", Site.PathOf(response));
 			Assert.Contains("Nieprawidłowy login lub hasło!", await response.Content.ReadAsStringAsync());
 		}

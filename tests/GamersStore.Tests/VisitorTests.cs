@@ -52,7 +52,7 @@ namespace GamersStore.Tests
 		public async Task AWrongPasswordIsShownOnTheForm()
 		{
 			await Register(_login);
-			var response = await SignIn("zle");
+			var response = await SignIn("Tajne");
 			Assert.Equal("/logowanie.php", Site.PathOf(response));
 			Assert.Contains("Nieprawidłowy login lub hasło!", await response.Content.ReadAsStringAsync());
 			Assert.Equal("/logowanie.php", Site.PathOf(await _browser.GetAsync("/index_zalogowany.php")));
