@@ -94,6 +94,20 @@ namespace GamersStore.Tests
 		}
 
 		[Fact]
+		public async Task OfertaPagesLinkToTheListsOfTheirSide()
+		{
+			var page = await _browser.GetStringAsync("/oferta.php");
+			Assert.Contains("href=\"ps4.php\"", page);
+			Assert.Contains("href=\"ps5.php\"", page);
+			Assert.Equal("/logowanie.php", Site.PathOf(await _browser.GetAsync("/oferta_zalogowany.php")));
+			await Register(_login);
+			await SignIn("tajne");
+			page = await _browser.GetStringAsync("/oferta_zalogowany.php");
+			Assert.Contains("href=\"ps4_zalogowany.php\"", page);
+			Assert.Contains("href=\"ps5_zalogowany.php\"", page);
+		}
+
+		[Fact]
 		public async Task AfterLogoutSignedInPagesSendToLogowanie()
 		{
 			await Register(_login);
