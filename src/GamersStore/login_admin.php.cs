@@ -23,7 +23,7 @@ namespace GamersStore
 			zapytanie.execute();
 			if (zapytanie.get_result()?.num_rows > 0)
 			{
-				ctx.Session.SetItemValue(new IntStringKey("zalogowany"), PhpValue.True);
+				ctx.Session.SetItemValue(new IntStringKey("zalogowany_admin"), PhpValue.True);
 				ctx.Session.UnsetValue(new IntStringKey("blad"));
 				global::Pchp.Library.Web.header(ctx, "Location: index_admin.php");
 			}

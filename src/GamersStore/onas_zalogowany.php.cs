@@ -20,9 +20,9 @@ namespace GamersStore
 			// holding false still counts as logged in.
 			if (!global::Pchp.Core.Operators.offsetExists(ctx.Session, "zalogowany"))
 			{
-				// Execution goes on past this branch, so the page body below is still written
-				// after the redirect header.
+				// The script ends after the redirect header, so no page body is written.
 				global::Pchp.Library.Web.header(ctx, "Location: logowanie.php");
+				throw new ScriptDiedException();
 			}
 			// The header call comes before this first output because headers have to be sent ahead
 			// of any body text.

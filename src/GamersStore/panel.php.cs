@@ -17,7 +17,7 @@ namespace GamersStore
 			// Both checks are needed: the key has to exist, and its value has to equal
 			// PhpValue.True. A truthy value such as 1 or "yes" does not count, so such a session
 			// gets the login form.
-			if (global::Pchp.Core.Operators.offsetExists(ctx.Session, "zalogowany") && (((PhpHashtable)ctx.Session)["zalogowany"] == PhpValue.True))
+			if (global::Pchp.Core.Operators.offsetExists(ctx.Session, "zalogowany_admin") && (((PhpHashtable)ctx.Session)["zalogowany_admin"] == PhpValue.True))
 			{
 				// An already logged-in session skips the form and goes straight to the admin
 				// index.

@@ -89,7 +89,7 @@ namespace GamersStore
 					// These array keys have to match the ps4 column names exactly, including the
 					// accented "tytuł". A key that is not there reads as an empty value, so that
 					// field prints blank. Every row links to the same kup1.php.
-					Operators.Echo(@"<a name='submit' href='kup1.php'>" + @"Tytuł gry: " + Operators.GetItemValue(locals[@"row"], (PhpValue)@"tytuł", false).ToString(ctx) + @" || Wydawca:  " + Operators.GetItemValue(locals[@"row"], (PhpValue)@"wydawca", false).ToString(ctx) + @" || Rok premiery:  " + Operators.GetItemValue(locals[@"row"], (PhpValue)@"rok_premiery", false).ToString(ctx) + @"<br>", ctx);
+					Operators.Echo(@"<a name='submit' href='kup1.php'>" + @"Tytuł gry: " + global::Pchp.Library.Strings.htmlspecialchars(Operators.GetItemValue(locals[@"row"], (PhpValue)@"tytuł", false).ToString(ctx)) + @" || Wydawca:  " + global::Pchp.Library.Strings.htmlspecialchars(Operators.GetItemValue(locals[@"row"], (PhpValue)@"wydawca", false).ToString(ctx)) + @" || Rok premiery:  " + global::Pchp.Library.Strings.htmlspecialchars(Operators.GetItemValue(locals[@"row"], (PhpValue)@"rok_premiery", false).ToString(ctx)) + @"<br>", ctx);
 				}
 			}
 			else

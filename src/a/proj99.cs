@@ -24,7 +24,7 @@ namespace a
 
 			Session.session_start(ctx);
 
-			if ((!Operators.offsetExists(ctx.Session/*isset*/, (string)("zalogowany"))))
+			if ((!Operators.offsetExists(ctx.Session/*isset*/, (string)("zalogowany_admin"))))
 			{
 				Pchp.Library.Web.header(ctx, "Location: panel.php"/*"Location: panel.php"*/, true);
 				throw new ScriptDiedException(PhpValue.Null);
@@ -150,6 +150,12 @@ namespace a
 			ctx.OnInclude<ps4_dodaj_php>();
 
 			Session.session_start(ctx);
+
+			if ((!Operators.offsetExists(ctx.Session/*isset*/, (string)("zalogowany_admin"))))
+			{
+				Pchp.Library.Web.header(ctx, "Location: panel.php"/*"Location: panel.php"*/, true);
+				throw new ScriptDiedException(PhpValue.Null);
+			}
 
 			if (Operators.offsetExists(ctx.Post, (string)("wydawca"))) /*isset*/
 			{

@@ -22,7 +22,7 @@ namespace a
             @ctx.OnInclude<global::a.ps5_admin_php>();
 
             global::Pchp.Library.Session.session_start((global::Pchp.Core.Context)@ctx);
-            if (!global::Pchp.Core.Operators.offsetExists(@ctx.Session, (string)"zalogowany"))
+            if (!global::Pchp.Core.Operators.offsetExists(@ctx.Session, (string)"zalogowany_admin"))
             {
                 global::Pchp.Library.Web.header((global::Pchp.Core.Context)@ctx, (global::Pchp.Core.PhpString)"Location: panel.php", true, 0);
                 throw new global::Pchp.Core.ScriptDiedException(global::Pchp.Core.PhpValue.Null);

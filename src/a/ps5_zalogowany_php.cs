@@ -94,11 +94,11 @@ namespace a
                     line.Add("Tytuł gry: ");
                     // Column keys must match the table's column names exactly, including the "ł"
                     // in "tytuł"; a missing key yields null and prints as empty text.
-                    line.Add(Pchp.Core.Operators.GetItemValue(((Pchp.Core.PhpHashtable)locals)["row"], (Pchp.Core.PhpValue)"tytuł", false), ctx);
+                    line.Add(Pchp.Library.Strings.htmlspecialchars(Pchp.Core.Operators.GetItemValue(((Pchp.Core.PhpHashtable)locals)["row"], (Pchp.Core.PhpValue)"tytuł", false).ToString(ctx)));
                     line.Add(" || Wydawca:  ");
-                    line.Add(Pchp.Core.Operators.GetItemValue(((Pchp.Core.PhpHashtable)locals)["row"], (Pchp.Core.PhpValue)"wydawca", false), ctx);
+                    line.Add(Pchp.Library.Strings.htmlspecialchars(Pchp.Core.Operators.GetItemValue(((Pchp.Core.PhpHashtable)locals)["row"], (Pchp.Core.PhpValue)"wydawca", false).ToString(ctx)));
                     line.Add(" || Rok premiery:  ");
-                    line.Add(Pchp.Core.Operators.GetItemValue(((Pchp.Core.PhpHashtable)locals)["row"], (Pchp.Core.PhpValue)"rok_premiery", false), ctx);
+                    line.Add(Pchp.Library.Strings.htmlspecialchars(Pchp.Core.Operators.GetItemValue(((Pchp.Core.PhpHashtable)locals)["row"], (Pchp.Core.PhpValue)"rok_premiery", false).ToString(ctx)));
                     line.Add("<br>");
                     Pchp.Core.Operators.Echo(new Pchp.Core.PhpString(line), ctx);
                 }

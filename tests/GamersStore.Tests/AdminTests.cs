@@ -43,6 +43,8 @@ namespace GamersStore.Tests
 		[InlineData("/index_admin.php")]
 		[InlineData("/ps4_admin.php")]
 		[InlineData("/ps5_admin.php")]
+		[InlineData("/ps4_dodaj.php")]
+		[InlineData("/ps5_dodaj.php")]
 		public async Task AdminPagesSendAVisitorWithoutASessionToPanel(string page)
 		{
 			var response = await _browser.GetAsync(page);
@@ -81,6 +83,7 @@ namespace GamersStore.Tests
 		public async Task AnEmptyFieldOrAYearNotOfFourCharactersIsShownAndNothingIsAdded(string table)
 		{
 			var publisher = Site.Unique("Wydawca");
+			await SignIn();
 			var response = await Site.Post(_browser, $"/{table}_dodaj.php", ("tytuł", ""), ("wydawca", publisher), ("rok", "202"));
 			Assert.Equal($"/{table}_dodaj.php", Site.PathOf(response));
 			var page = await response.Content.ReadAsStringAsync();

@@ -14,12 +14,12 @@ namespace GamersStore.Tests
 		[InlineData("ps5")]
 		public async Task PublicListShowsTheGamesInGry(string table)
 		{
-			var title = Site.Unique("Wiedźmin");
+			var title = Site.Unique("Wiedźmin & Syn");
 			await Site.Sql("gry", $"INSERT INTO {table} VALUES (NULL, @p0, 'CD Projekt', '2015')", title);
 			try
 			{
 				var page = await _site.Browser().GetStringAsync($"/{table}.php");
-				Assert.Contains($"Tytuł gry: {title} || Wydawca:  CD Projekt || Rok premiery:  2015<br>", page);
+				Assert.Contains($"Tytuł gry: {title.Replace("&", "&amp;")} || Wydawca:  CD Projekt || Rok premiery:  2015<br>", page);
 			}
 			finally
 			{

@@ -14,8 +14,8 @@ namespace GamersStore.Tests
 	/// <summary>The real Program over HTTP, and the MariaDB that db/start.sh prepared.</summary>
 	public class Site : WebApplicationFactory<Program>
 	{
-		/// <summary>A client that keeps its cookies and follows redirects, as a browser does.</summary>
-		public HttpClient Browser() => CreateClient();
+		/// <summary>A client that keeps its cookies and, unless told not to, follows redirects, as a browser does.</summary>
+		public HttpClient Browser(bool followRedirects = true) => CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = followRedirects });
 
 		public static Task<HttpResponseMessage> Post(HttpClient browser, string page, params (string Name, string Value)[] fields)
 			=> browser.PostAsync(page, new FormUrlEncodedContent(fields.Select(field => new KeyValuePair<string, string>(field.Name, field.Value))));

@@ -7,10 +7,11 @@ namespace GamersStore.Tests
 {
 	public class VisitorTests : IClassFixture<Site>, IAsyncLifetime
 	{
+		readonly Site _site;
 		readonly HttpClient _browser;
-		readonly string _login = Site.Unique("gracz");
+		readonly string _login = Site.Unique("gracz & syn");
 
-		public VisitorTests(Site site) { _browser = site.Browser(); }
+		public VisitorTests(Site site) { _site = site; _browser = site.Browser(); }
 
 		public Task InitializeAsync() => Task.CompletedTask;
 
@@ -45,7 +46,8 @@ namespace GamersStore.Tests
 			await Register(_login);
 			var response = await SignIn("tajne");
 			Assert.Equal("/index_zalogowany.php", Site.PathOf(response));
-			Assert.Contains($"Witaj {_login}!", await response.Content.ReadAsStringAsync());
+			Assert.Contains($"Witaj {_login.Replace("&", "&amp;")}!", await response.Content.ReadAsStringAsync());
+			Assert.Equal("/panel.php", Site.PathOf(await _browser.GetAsync("/index_admin.php")));
 		}
 
 		[Fact]
@@ -63,7 +65,7 @@ namespace GamersStore.Tests
 		[InlineData("ps5")]
 		public async Task SignedInListsShowTheGamesInGry(string table)
 		{
-			var title = Site.Unique("Gra");
+			var title = Site.Unique("Gra & Co");
 			await Site.Sql("gry", $"INSERT INTO {table} VALUES (NULL, @p0, 'Wydawca', '2022')", title);
 			try
 			{
@@ -72,7 +74,7 @@ namespace GamersStore.Tests
 				await SignIn("tajne");
 				var response = await _browser.GetAsync($"/{table}_zalogowany.php");
 				Assert.Equal($"/{table}_zalogowany.php", Site.PathOf(response));
-				Assert.Contains($"Tytuł gry: {title} || Wydawca:  Wydawca || Rok premiery:  2022<br>", await response.Content.ReadAsStringAsync());
+				Assert.Contains($"Tytuł gry: {title.Replace("&", "&amp;")} || Wydawca:  Wydawca || Rok premiery:  2022<br>", await response.Content.ReadAsStringAsync());
 			}
 			finally
 			{
@@ -85,7 +87,9 @@ namespace GamersStore.Tests
 		[InlineData("/onas_zalogowany.php", "Dojazd do naszego biura:")]
 		public async Task ContactAndAboutPagesAreForASignedInVisitor(string page, string text)
 		{
-			Assert.Equal("/logowanie.php", Site.PathOf(await _browser.GetAsync("/kontakt_zalogowany.php")));
+			var visitor = await _site.Browser(followRedirects: false).GetAsync(page);
+			Assert.Equal("logowanie.php", visitor.Headers.Location?.ToString());
+			Assert.DoesNotContain(text, await visitor.Content.ReadAsStringAsync());
 			await Register(_login);
 			await SignIn("tajne");
 			var response = await _browser.GetAsync(page);
