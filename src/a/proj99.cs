@@ -70,7 +70,7 @@ namespace a
 			{
 				var message = new PhpString.Blob(2);
 				message.Add("Connection failed: ");
-				message.Add(cs_field_connect_error_1.Target(cs_field_connect_error_1, ((PhpHashtable)locals)["conn"], ctx, new CallerTypeParam(@static)), ctx);
+				message.Add(cs_field_connect_error_value.Target(cs_field_connect_error_value, ((PhpHashtable)locals)["conn"], ctx, new CallerTypeParam(@static)), ctx);
 				throw new ScriptDiedException((PhpValue)new PhpString(message));
 			}
 
@@ -117,7 +117,7 @@ namespace a
 		static CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, bool>> cs_field_connect_error = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, bool>>.Create(BinderFactory.GetField("connect_error", new RuntimeTypeHandle(), typeof(bool).TypeHandle, Pchp.CodeAnalysis.Semantics.AccessMask.Read));
 
 		/// <summary>Called from Main.</summary>
-		static CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>> cs_field_connect_error_1 = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>>.Create(BinderFactory.GetField("connect_error", new RuntimeTypeHandle(), typeof(Pchp.Core.PhpValue).TypeHandle, Pchp.CodeAnalysis.Semantics.AccessMask.Read));
+		static CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>> cs_field_connect_error_value = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>>.Create(BinderFactory.GetField("connect_error", new RuntimeTypeHandle(), typeof(Pchp.Core.PhpValue).TypeHandle, Pchp.CodeAnalysis.Semantics.AccessMask.Read));
 
 		/// <summary>Called from Main.</summary>
 		static CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, IndirectLocal, PhpValue>> cs_method_query = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, IndirectLocal, PhpValue>>.Create(BinderFactory.InstanceFunction("query", new RuntimeTypeHandle(), typeof(Pchp.Core.PhpValue).TypeHandle));
@@ -198,7 +198,7 @@ namespace a
 					insert.Add("', '");
 					insert.Add(EscapeSql(ctx, connection, ((PhpHashtable)locals)["rok"], @static), ctx);
 					insert.Add("')");
-					if (cs_method_query_1.Target(cs_method_query_1, connection, ctx, new CallerTypeParam(@static), new PhpString(insert))) {
+					if (cs_method_query_insert.Target(cs_method_query_insert, connection, ctx, new CallerTypeParam(@static), new PhpString(insert))) {
 						ctx.Session.SetItemValue(new IntStringKey("udanedodanie"), (PhpValue)true);
 						Pchp.Library.Web.header(ctx, "Location: pododaniu.php"/*"Location: pododaniu.php"*/, true);
 					} else /*endif*/ {
@@ -305,7 +305,7 @@ margin-bottom: 10px;
 		static CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, string, PhpValue>> cs_method_query = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, string, PhpValue>>.Create(BinderFactory.InstanceFunction("query", new RuntimeTypeHandle(), typeof(Pchp.Core.PhpValue).TypeHandle));
 
 		/// <summary>Called from Main.</summary>
-		static CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpString, bool>> cs_method_query_1 = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpString, bool>>.Create(BinderFactory.InstanceFunction("query", new RuntimeTypeHandle(), typeof(bool).TypeHandle));
+		static CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpString, bool>> cs_method_query_insert = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpString, bool>>.Create(BinderFactory.InstanceFunction("query", new RuntimeTypeHandle(), typeof(bool).TypeHandle));
 
 		/// <summary>Called from Main.</summary>
 		static CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue, PhpValue>> cs_method_real_escape_string = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue, PhpValue>>.Create(BinderFactory.InstanceFunction("real_escape_string", new RuntimeTypeHandle(), typeof(Pchp.Core.PhpValue).TypeHandle));

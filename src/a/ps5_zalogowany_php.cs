@@ -11,7 +11,7 @@ namespace a
     {
         #region _statics
 
-        public static long dn(Pchp.Core.Context ctx, Pchp.Core.PhpArray locals, object @this, RuntimeTypeHandle self)
+        public static long Main(Pchp.Core.Context ctx, Pchp.Core.PhpArray locals, object @this, RuntimeTypeHandle self)
         {
             // Registers this script as included before any output or session work, so later
             // include_once checks see it as already loaded.
@@ -127,9 +127,9 @@ namespace a
         static readonly CallSite<Action<CallSite, Pchp.Core.PhpValue, Context, Pchp.Core.Dynamic.CallerTypeParam>> closeSite = CallSite<Action<CallSite, Pchp.Core.PhpValue, Context, Pchp.Core.Dynamic.CallerTypeParam>>.Create(Pchp.Core.Dynamic.BinderFactory.InstanceFunction("close", Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(void).TypeHandle));
 
         /// <summary>
-        /// Returns the same result as dn, wrapped as a PhpValue.
+        /// Returns the same result as Main, wrapped as a PhpValue.
         /// </summary>
-        public static Pchp.Core.PhpValue dp(Pchp.Core.Context ctx, Pchp.Core.PhpArray locals, object @this, RuntimeTypeHandle self) => (Pchp.Core.PhpValue)dn(ctx, locals, @this, self);
+        public static Pchp.Core.PhpValue MainValue(Pchp.Core.Context ctx, Pchp.Core.PhpArray locals, object @this, RuntimeTypeHandle self) => (Pchp.Core.PhpValue)Main(ctx, locals, @this, self);
 
         #endregion _statics
 

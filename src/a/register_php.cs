@@ -11,7 +11,7 @@ namespace a
     {
         #region _statics
 
-        public static long dq(Pchp.Core.Context ctx, Pchp.Core.PhpArray locals, object @this, RuntimeTypeHandle self)
+        public static long Main(Pchp.Core.Context ctx, Pchp.Core.PhpArray locals, object @this, RuntimeTypeHandle self)
         {
             ctx.OnInclude<register_php>();
 
@@ -43,9 +43,9 @@ namespace a
         }
 
         /// <summary>
-        /// Returns the same result as dq, wrapped as a PhpValue.
+        /// Returns the same result as Main, wrapped as a PhpValue.
         /// </summary>
-        public static Pchp.Core.PhpValue dr(Pchp.Core.Context ctx, Pchp.Core.PhpArray locals, object @this, RuntimeTypeHandle self) => (Pchp.Core.PhpValue)dq(ctx, locals, @this, self);
+        public static Pchp.Core.PhpValue MainValue(Pchp.Core.Context ctx, Pchp.Core.PhpArray locals, object @this, RuntimeTypeHandle self) => (Pchp.Core.PhpValue)Main(ctx, locals, @this, self);
 
         #endregion _statics
 
