@@ -2,7 +2,7 @@ using Pchp.Core;
 using System;
 using System.Runtime.CompilerServices;
 
-namespace a
+namespace GamersStore
 {
     #region \ps5_zalogowany.php
 

@@ -12,7 +12,7 @@ using PchpString = Pchp.Core.PhpString;
 
 #pragma warning disable 1591
 
-namespace a
+namespace GamersStore
 {
 	[Script("ps4_admin.php", 637909042282584890L)]
 	#nullable disable
@@ -139,7 +139,7 @@ namespace a
 	}
 }
 
-namespace a
+namespace GamersStore
 {
 	[Script("ps4_dodaj.php", 637915744101428704L)]
 	#nullable disable

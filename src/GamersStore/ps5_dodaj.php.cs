@@ -1,5 +1,5 @@
 #pragma warning disable 1591, 0169, 0219, 0414, 0649
-namespace a
+namespace GamersStore
 {
     #region ps5_dodaj_php
 
@@ -19,7 +19,7 @@ namespace a
         /// <param name="@self">An enclosing type context handle for static methods. Used for late static binding.</param>
         public static long/*!*/Main(global::Pchp.Core.Context @ctx, global::Pchp.Core.PhpArray/*!*/@locals, object @this, global::System.RuntimeTypeHandle @self)
         {
-            @ctx.OnInclude<global::a.ps5_dodaj_php>();
+            @ctx.OnInclude<global::GamersStore.ps5_dodaj_php>();
 
             global::Pchp.Library.Session.session_start((global::Pchp.Core.Context)@ctx);
             if (!global::Pchp.Core.Operators.offsetExists(@ctx.Session, (string)"zalogowany_admin"))
