@@ -184,7 +184,7 @@ namespace GamersStore
 
 				if (ctx.CheckIncludeOnce<Scripts.connect_gry_php>()) Scripts.connect_gry_php.Main(ctx, locals, @this, @static);
 
-				locals.SetItemValue(new IntStringKey("polaczenie"), PhpValue.FromClass((object)new mysqli(ctx, ((PhpHashtable)locals)["host2"].AsString(ctx), ((PhpHashtable)locals)["db_tytuł"].AsString(ctx), ((PhpHashtable)locals)["db_wydawca"].AsString(ctx), ((PhpHashtable)locals)["db_name"].AsString(ctx), -1, (string)null, 0)));
+				locals.SetItemValue(new IntStringKey("polaczenie"), PhpValue.FromClass((object)new mysqli(ctx, ((PhpHashtable)locals)["host2"].AsString(ctx), ((PhpHashtable)locals)["db_login2"].AsString(ctx), ((PhpHashtable)locals)["db_haslo2"].AsString(ctx), ((PhpHashtable)locals)["db_name"].AsString(ctx), -1, (string)null, 0)));
 
 				locals.SetItemValue(new IntStringKey("wynik"), cs_method_query.Target(cs_method_query, ((PhpHashtable)locals)["polaczenie"], ctx, new CallerTypeParam(@static), "SELECT * FROM ps4"));
 

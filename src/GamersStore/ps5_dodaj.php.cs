@@ -50,8 +50,8 @@ namespace GamersStore
                 }
                 if (@ctx.CheckIncludeOnce<global::Scripts.connect_gry_php>()) global::Scripts.connect_gry_php.Main(@ctx, @locals, @this, @self);
                 string host = ((global::Pchp.Core.PhpHashtable)@locals)[@"host2"].AsString(@ctx);
-                string user = ((global::Pchp.Core.PhpHashtable)@locals)[@"db_tytuł"].AsString(@ctx);
-                string password = ((global::Pchp.Core.PhpHashtable)@locals)[@"db_wydawca"].AsString(@ctx);
+                string user = ((global::Pchp.Core.PhpHashtable)@locals)[@"db_login2"].AsString(@ctx);
+                string password = ((global::Pchp.Core.PhpHashtable)@locals)[@"db_haslo2"].AsString(@ctx);
                 string dbName = ((global::Pchp.Core.PhpHashtable)@locals)[@"db_name"].AsString(@ctx);
                 @locals.SetItemValue(new global::Pchp.Core.IntStringKey(@"polaczenie"), global::Pchp.Core.PhpValue.FromClass(new global::Peachpie.Library.MySql.MySqli.mysqli(@ctx, host, user, password, dbName, -1, (string)null, 0)));
                 @locals.SetItemValue(new global::Pchp.Core.IntStringKey(@"wynik"), querySite.Target(querySite, ((global::Pchp.Core.PhpHashtable)@locals)[@"polaczenie"], @ctx, new global::Pchp.Core.Dynamic.CallerTypeParam(@self), "SELECT * FROM ps5"));

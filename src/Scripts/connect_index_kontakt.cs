@@ -40,8 +40,8 @@ namespace Scripts
         {
             ctx.OnInclude<connect_gry_php>();
             locals.SetItemValue(new Pchp.Core.IntStringKey("host2"), (Pchp.Core.PhpValue)"localhost");
-            locals.SetItemValue(new Pchp.Core.IntStringKey("db_tytuł"), (Pchp.Core.PhpValue)"root");
-            locals.SetItemValue(new Pchp.Core.IntStringKey("db_wydawca"), (Pchp.Core.PhpValue)"");
+            locals.SetItemValue(new Pchp.Core.IntStringKey("db_login2"), (Pchp.Core.PhpValue)"root");
+            locals.SetItemValue(new Pchp.Core.IntStringKey("db_haslo2"), (Pchp.Core.PhpValue)"");
             locals.SetItemValue(new Pchp.Core.IntStringKey("db_name"), (Pchp.Core.PhpValue)"gry");
             return 1;
         }
