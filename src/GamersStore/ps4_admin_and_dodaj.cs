@@ -1,14 +1,9 @@
 using Pchp.Core;
 using Peachpie.Library.MySql.MySqli;
-using Pchp.Core.Utilities;
 using Pchp.Library;
-using Pchp.Library.Spl;
 using Pchp.Core.Dynamic;
 using System;
-using System.Linq;
 using System.Runtime.CompilerServices;
-using P = System.Linq.Enumerable;
-using PchpString = Pchp.Core.PhpString;
 
 #pragma warning disable 1591
 
@@ -24,9 +19,9 @@ namespace GamersStore
 
 			Session.session_start(ctx);
 
-			if ((!Operators.offsetExists(ctx.Session/*isset*/, (string)("zalogowany_admin"))))
+			if (!Operators.offsetExists(ctx.Session, "zalogowany_admin"))
 			{
-				Pchp.Library.Web.header(ctx, "Location: panel.php"/*"Location: panel.php"*/, true);
+				Pchp.Library.Web.header(ctx, "Location: panel.php", true);
 				throw new ScriptDiedException(PhpValue.Null);
 			}
 
@@ -64,7 +59,7 @@ namespace GamersStore
         </nav>
     </header>
 
-    ", ctx); locals.SetItemValue(new IntStringKey("servername"), (PhpValue)"localhost"); locals.SetItemValue(new IntStringKey("username"), (PhpValue)"root"); locals.SetItemValue(new IntStringKey("password"), (PhpValue)""); locals.SetItemValue(new IntStringKey("dbname"), (PhpValue)"gry"); locals.SetItemValue(new IntStringKey("conn"), PhpValue.FromClass((object)new mysqli(ctx, ((PhpHashtable)locals)["servername"].AsString(ctx), ((PhpHashtable)locals)["username"].AsString(ctx), ((PhpHashtable)locals)["password"].AsString(ctx), ((PhpHashtable)locals)["dbname"].AsString(ctx), -1, (string)null, 0)));
+    ", ctx); locals.SetItemValue(new IntStringKey("servername"), (PhpValue)"localhost"); locals.SetItemValue(new IntStringKey("username"), (PhpValue)"root"); locals.SetItemValue(new IntStringKey("password"), (PhpValue)""); locals.SetItemValue(new IntStringKey("dbname"), (PhpValue)"gry"); locals.SetItemValue(new IntStringKey("conn"), PhpValue.FromClass(new mysqli(ctx, ((PhpHashtable)locals)["servername"].AsString(ctx), ((PhpHashtable)locals)["username"].AsString(ctx), ((PhpHashtable)locals)["password"].AsString(ctx), ((PhpHashtable)locals)["dbname"].AsString(ctx), -1, null, 0)));
 
 			if (cs_field_connect_error.Target(cs_field_connect_error, ((PhpHashtable)locals)["conn"], ctx, new CallerTypeParam(@static)))
 			{
@@ -151,13 +146,13 @@ namespace GamersStore
 
 			Session.session_start(ctx);
 
-			if ((!Operators.offsetExists(ctx.Session/*isset*/, (string)("zalogowany_admin"))))
+			if (!Operators.offsetExists(ctx.Session, "zalogowany_admin"))
 			{
-				Pchp.Library.Web.header(ctx, "Location: panel.php"/*"Location: panel.php"*/, true);
+				Pchp.Library.Web.header(ctx, "Location: panel.php", true);
 				throw new ScriptDiedException(PhpValue.Null);
 			}
 
-			if (Operators.offsetExists(ctx.Post, (string)("wydawca"))) /*isset*/
+			if (Operators.offsetExists(ctx.Post, "wydawca"))
 			{
 				locals.SetItemValue(new IntStringKey("wszystko_OK"), (PhpValue)true);
 
@@ -184,7 +179,7 @@ namespace GamersStore
 
 				if (ctx.CheckIncludeOnce<Scripts.connect_gry_php>()) Scripts.connect_gry_php.Main(ctx, locals, @this, @static);
 
-				locals.SetItemValue(new IntStringKey("polaczenie"), PhpValue.FromClass((object)new mysqli(ctx, ((PhpHashtable)locals)["host2"].AsString(ctx), ((PhpHashtable)locals)["db_login2"].AsString(ctx), ((PhpHashtable)locals)["db_haslo2"].AsString(ctx), ((PhpHashtable)locals)["db_name"].AsString(ctx), -1, (string)null, 0)));
+				locals.SetItemValue(new IntStringKey("polaczenie"), PhpValue.FromClass(new mysqli(ctx, ((PhpHashtable)locals)["host2"].AsString(ctx), ((PhpHashtable)locals)["db_login2"].AsString(ctx), ((PhpHashtable)locals)["db_haslo2"].AsString(ctx), ((PhpHashtable)locals)["db_name"].AsString(ctx), -1, null, 0)));
 
 				locals.SetItemValue(new IntStringKey("wynik"), cs_method_query.Target(cs_method_query, ((PhpHashtable)locals)["polaczenie"], ctx, new CallerTypeParam(@static), "SELECT * FROM ps4"));
 
@@ -200,8 +195,8 @@ namespace GamersStore
 					insert.Add("')");
 					if (cs_method_query_insert.Target(cs_method_query_insert, connection, ctx, new CallerTypeParam(@static), new PhpString(insert))) {
 						ctx.Session.SetItemValue(new IntStringKey("udanedodanie"), (PhpValue)true);
-						Pchp.Library.Web.header(ctx, "Location: pododaniu.php"/*"Location: pododaniu.php"*/, true);
-					} else /*endif*/ {
+						Pchp.Library.Web.header(ctx, "Location: pododaniu.php", true);
+					} else {
 						throw new Pchp.Library.Spl.Exception(cs_field_error.Target(cs_field_error, ((PhpHashtable)locals)["polaczenie"], ctx, new CallerTypeParam(@static)), 0L, (Pchp.Library.Spl.Throwable)null);
 					}
 
@@ -258,7 +253,7 @@ margin-bottom: 10px;
 
 <center>Tytuł: <br /> <input type=""text"" name=""tytuł""/></center><br/>
 
-", ctx); if (Operators.offsetExists(ctx.Session/*isset*/, (string)("e_tytuł"))) {
+", ctx); if (Operators.offsetExists(ctx.Session, "e_tytuł")) {
 				var error = new PhpString.Blob(3);
 				error.Add("<div class=\"error\">");
 				error.Add(((PhpHashtable)ctx.Session)["e_tytuł"], ctx);
@@ -269,7 +264,7 @@ margin-bottom: 10px;
 
 			Operators.Echo(@"<center>Wydawca: <br /> <input type=""text"" name=""wydawca""/></center><br/>
 
-", ctx); if (Operators.offsetExists(ctx.Session/*isset*/, (string)("e_wydawca"))) {
+", ctx); if (Operators.offsetExists(ctx.Session, "e_wydawca")) {
 				var error = new PhpString.Blob(3);
 				error.Add("<div class=\"error\">");
 				error.Add(((PhpHashtable)ctx.Session)["e_wydawca"], ctx);
@@ -280,7 +275,7 @@ margin-bottom: 10px;
 
 			Operators.Echo(@"
 <center>Rok premiery: <br /> <input type=""integer"" name=""rok""/></center><br/>
-", ctx); if (Operators.offsetExists(ctx.Session/*isset*/, (string)("e_rok"))) {
+", ctx); if (Operators.offsetExists(ctx.Session, "e_rok")) {
 				var error = new PhpString.Blob(3);
 				error.Add("<div class=\"error\">");
 				error.Add(((PhpHashtable)ctx.Session)["e_rok"], ctx);

@@ -21,14 +21,14 @@ namespace GamersStore
         {
             @ctx.OnInclude<global::GamersStore.ps5_admin_php>();
 
-            global::Pchp.Library.Session.session_start((global::Pchp.Core.Context)@ctx);
-            if (!global::Pchp.Core.Operators.offsetExists(@ctx.Session, (string)"zalogowany_admin"))
+            global::Pchp.Library.Session.session_start(@ctx);
+            if (!global::Pchp.Core.Operators.offsetExists(@ctx.Session, "zalogowany_admin"))
             {
-                global::Pchp.Library.Web.header((global::Pchp.Core.Context)@ctx, (global::Pchp.Core.PhpString)"Location: panel.php", true, 0);
+                global::Pchp.Library.Web.header(@ctx, "Location: panel.php", true, 0);
                 throw new global::Pchp.Core.ScriptDiedException(global::Pchp.Core.PhpValue.Null);
             }
 
-            global::Pchp.Core.Operators.Echo((string)"\n<!DOCTYPE html>\n<html>\n<head>\n    <title>Oferta</title>\n    <link rel=\"stylesheet\" href=\"https://stackpath.bootstrapcdn.com/bootstrap/4.5.2/css/bootstrap.min.css\" integrity=\"sha384-JcKb8q3iqJ61gNV9KGb8thSsNjpSL0n8PARn9HuZOnIxN0hoP+VmmDGMN5t9UJ0Z\" crossorigin=\"anonymous\">\n\n<style>\n        body {\n            background-color: #F0F8FF;\n        }\n    </style>\n\n</head>\n<body>\n   <header>\n        <nav class=\"navbar navbar-expand-sm navbar-toggleable-sm navbar-primary border-bottom box-shadow mb-3\">\n            <div class=\"container\">\n                <a class=\"navbar-brand\" asp-area=\"\" href=\"index_admin.php\">GAMERS_STORE</a>\n                <button class=\"navbar-toggler\" type=\"button\" data-toggle=\"collapse\" data-target=\".navbar-collapse\" aria-controls=\"navbarSupportedContent\"\n                        aria-expanded=\"false\" aria-label=\"Toggle navigation\">\n                    <span class=\"navbar-toggler-icon\"></span>\n                </button>\n                \n                    <ul class=\"nav justify-content-end\">\n                        <li class=\"nav-item\">\n                            <a class=\"nav-link text-dark\" asp-area=\"\" href=\"logout.php\">Wyloguj się</a>\n                        </li>\n                    </ul>\n                </div>\n            </div>\n        </nav>\n    </header>\n\n    ", @ctx);
+            global::Pchp.Core.Operators.Echo("\n<!DOCTYPE html>\n<html>\n<head>\n    <title>Oferta</title>\n    <link rel=\"stylesheet\" href=\"https://stackpath.bootstrapcdn.com/bootstrap/4.5.2/css/bootstrap.min.css\" integrity=\"sha384-JcKb8q3iqJ61gNV9KGb8thSsNjpSL0n8PARn9HuZOnIxN0hoP+VmmDGMN5t9UJ0Z\" crossorigin=\"anonymous\">\n\n<style>\n        body {\n            background-color: #F0F8FF;\n        }\n    </style>\n\n</head>\n<body>\n   <header>\n        <nav class=\"navbar navbar-expand-sm navbar-toggleable-sm navbar-primary border-bottom box-shadow mb-3\">\n            <div class=\"container\">\n                <a class=\"navbar-brand\" asp-area=\"\" href=\"index_admin.php\">GAMERS_STORE</a>\n                <button class=\"navbar-toggler\" type=\"button\" data-toggle=\"collapse\" data-target=\".navbar-collapse\" aria-controls=\"navbarSupportedContent\"\n                        aria-expanded=\"false\" aria-label=\"Toggle navigation\">\n                    <span class=\"navbar-toggler-icon\"></span>\n                </button>\n                \n                    <ul class=\"nav justify-content-end\">\n                        <li class=\"nav-item\">\n                            <a class=\"nav-link text-dark\" asp-area=\"\" href=\"logout.php\">Wyloguj się</a>\n                        </li>\n                    </ul>\n                </div>\n            </div>\n        </nav>\n    </header>\n\n    ", @ctx);
 
             @locals.SetItemValue(new global::Pchp.Core.IntStringKey(@"servername"), (global::Pchp.Core.PhpValue)"localhost");
             @locals.SetItemValue(new global::Pchp.Core.IntStringKey(@"username"), (global::Pchp.Core.PhpValue)"root");
@@ -38,7 +38,7 @@ namespace GamersStore
             string username = ((global::Pchp.Core.PhpHashtable)@locals)[@"username"].AsString(@ctx);
             string password = ((global::Pchp.Core.PhpHashtable)@locals)[@"password"].AsString(@ctx);
             string dbname = ((global::Pchp.Core.PhpHashtable)@locals)[@"dbname"].AsString(@ctx);
-            @locals.SetItemValue(new global::Pchp.Core.IntStringKey(@"conn"), global::Pchp.Core.PhpValue.FromClass(new global::Peachpie.Library.MySql.MySqli.mysqli(@ctx, servername, username, password, dbname, -1, (string)null, 0)));
+            @locals.SetItemValue(new global::Pchp.Core.IntStringKey(@"conn"), global::Pchp.Core.PhpValue.FromClass(new global::Peachpie.Library.MySql.MySqli.mysqli(@ctx, servername, username, password, dbname, -1, null, 0)));
             if (connectErrorFlag.Target(connectErrorFlag, ((global::Pchp.Core.PhpHashtable)@locals)[@"conn"], @ctx, new global::Pchp.Core.Dynamic.CallerTypeParam(@self)))
             {
                 global::Pchp.Core.PhpString.Blob message = new global::Pchp.Core.PhpString.Blob(2);

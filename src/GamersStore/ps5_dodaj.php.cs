@@ -21,13 +21,13 @@ namespace GamersStore
         {
             @ctx.OnInclude<global::GamersStore.ps5_dodaj_php>();
 
-            global::Pchp.Library.Session.session_start((global::Pchp.Core.Context)@ctx);
-            if (!global::Pchp.Core.Operators.offsetExists(@ctx.Session, (string)"zalogowany_admin"))
+            global::Pchp.Library.Session.session_start(@ctx);
+            if (!global::Pchp.Core.Operators.offsetExists(@ctx.Session, "zalogowany_admin"))
             {
-                global::Pchp.Library.Web.header((global::Pchp.Core.Context)@ctx, (global::Pchp.Core.PhpString)"Location: panel.php", true, 0);
+                global::Pchp.Library.Web.header(@ctx, "Location: panel.php", true, 0);
                 throw new global::Pchp.Core.ScriptDiedException(global::Pchp.Core.PhpValue.Null);
             }
-            if (global::Pchp.Core.Operators.offsetExists(@ctx.Post, (string)"wydawca"))
+            if (global::Pchp.Core.Operators.offsetExists(@ctx.Post, "wydawca"))
             {
                 @locals.SetItemValue(new global::Pchp.Core.IntStringKey(@"wszystko_OK"), (global::Pchp.Core.PhpValue)true);
                 @locals.SetItemValue(new global::Pchp.Core.IntStringKey(@"tytuł"), ((global::Pchp.Core.PhpHashtable)@ctx.Post)[@"tytuł"].GetValue().DeepCopy());
@@ -53,7 +53,7 @@ namespace GamersStore
                 string user = ((global::Pchp.Core.PhpHashtable)@locals)[@"db_login2"].AsString(@ctx);
                 string password = ((global::Pchp.Core.PhpHashtable)@locals)[@"db_haslo2"].AsString(@ctx);
                 string dbName = ((global::Pchp.Core.PhpHashtable)@locals)[@"db_name"].AsString(@ctx);
-                @locals.SetItemValue(new global::Pchp.Core.IntStringKey(@"polaczenie"), global::Pchp.Core.PhpValue.FromClass(new global::Peachpie.Library.MySql.MySqli.mysqli(@ctx, host, user, password, dbName, -1, (string)null, 0)));
+                @locals.SetItemValue(new global::Pchp.Core.IntStringKey(@"polaczenie"), global::Pchp.Core.PhpValue.FromClass(new global::Peachpie.Library.MySql.MySqli.mysqli(@ctx, host, user, password, dbName, -1, null, 0)));
                 @locals.SetItemValue(new global::Pchp.Core.IntStringKey(@"wynik"), querySite.Target(querySite, ((global::Pchp.Core.PhpHashtable)@locals)[@"polaczenie"], @ctx, new global::Pchp.Core.Dynamic.CallerTypeParam(@self), "SELECT * FROM ps5"));
                 if (((global::Pchp.Core.PhpHashtable)@locals)[@"wszystko_OK"] == (global::Pchp.Core.PhpValue)true)
                 {
@@ -69,7 +69,7 @@ namespace GamersStore
                     if (insertSite.Target(insertSite, polaczenie, @ctx, new global::Pchp.Core.Dynamic.CallerTypeParam(@self), new global::Pchp.Core.PhpString(insert)))
                     {
                         @ctx.Session.SetItemValue(new global::Pchp.Core.IntStringKey(@"udanedodanie"), (global::Pchp.Core.PhpValue)true);
-                        global::Pchp.Library.Web.header((global::Pchp.Core.Context)@ctx, (global::Pchp.Core.PhpString)"Location: pododaniu.php", true, 0);
+                        global::Pchp.Library.Web.header(@ctx, "Location: pododaniu.php", true, 0);
                     }
                     else
                     {
@@ -79,7 +79,7 @@ namespace GamersStore
                 }
             }
             global::Pchp.Core.Operators.Echo("\r\n<!DOCTYPE HTML>\r\n<html lang=\"pl\">\r\n<link rel=\"stylesheet\" href=\"https://stackpath.bootstrapcdn.com/bootstrap/4.5.2/css/bootstrap.min.css\" integrity=\"sha384-JcKb8q3iqJ61gNV9KGb8thSsNjpSL0n8PARn9HuZOnIxN0hoP+VmmDGMN5t9UJ0Z\" crossorigin=\"anonymous\">\r\n<head>\r\n<title>Dodaj płytę</title>\r\n<meta charset=\"utf-8\" />\r\n<meta http-equiv=\"X-UA-Compatible\" content=\"IE=edge,chrome=1\" />\r\n<title>Rejestracja</title>\r\n<style>\r\nbody{\r\n  background-color: #F0F8FF;\r\n}\r\n.error\r\n{\r\ncolor:red;\r\nmargin-top: 10px;\r\nmargin-bottom: 10px;\r\n}\r\n\r\n</style>\r\n\r\n\r\n</head>\r\n\r\n<body>\r\n<header>\r\n        <nav class=\"navbar navbar-expand-sm navbar-toggleable-sm navbar-primary border-bottom box-shadow mb-3\">\r\n            <div class=\"container\">\r\n                <a class=\"navbar-brand\" asp-area=\"\" href=\"index_admin.php\">GAMERS_STORE</a>\r\n                <button class=\"navbar-toggler\" type=\"button\" data-toggle=\"collapse\" data-target=\".navbar-collapse\" aria-controls=\"navbarSupportedContent\"\r\n                        aria-expanded=\"false\" aria-label=\"Toggle navigation\">\r\n                    <span class=\"navbar-toggler-icon\"></span>\r\n                </button>\r\n                \r\n                    <ul class=\"nav justify-content-end\">\r\n                        <li class=\"nav-item\">\r\n                            <a class=\"nav-link text-dark\" asp-area=\"\" href=\"logout.php\">Wyloguj się</a>\r\n                        </li>\r\n                    </ul>\r\n                </div>\r\n            </div>\r\n        </nav>\r\n    </header>\r\n\r\n<form method=\"post\">\r\n\r\n<center>Tytuł: <br /> <input type=\"text\" name=\"tytuł\"/></center><br/>\r\n\r\n", @ctx);
-            if (global::Pchp.Core.Operators.offsetExists(@ctx.Session, (string)"e_tytuł"))
+            if (global::Pchp.Core.Operators.offsetExists(@ctx.Session, "e_tytuł"))
             {
                 global::Pchp.Core.PhpString.Blob error = new global::Pchp.Core.PhpString.Blob(3);
                 error.Add("<div class=\"error\">");
@@ -89,7 +89,7 @@ namespace GamersStore
                 @ctx.Session.UnsetValue(new global::Pchp.Core.IntStringKey(@"e_tytuł"));
             }
             global::Pchp.Core.Operators.Echo("<center>Wydawca: <br /> <input type=\"text\" name=\"wydawca\"/></center><br/>\r\n\r\n", @ctx);
-            if (global::Pchp.Core.Operators.offsetExists(@ctx.Session, (string)"e_wydawca"))
+            if (global::Pchp.Core.Operators.offsetExists(@ctx.Session, "e_wydawca"))
             {
                 global::Pchp.Core.PhpString.Blob error = new global::Pchp.Core.PhpString.Blob(3);
                 error.Add("<div class=\"error\">");
@@ -99,7 +99,7 @@ namespace GamersStore
                 @ctx.Session.UnsetValue(new global::Pchp.Core.IntStringKey(@"e_wydawca"));
             }
             global::Pchp.Core.Operators.Echo("\r\n<center>Rok premiery: <br /> <input type=\"integer\" name=\"rok\"/></center><br/>\r\n", @ctx);
-            if (global::Pchp.Core.Operators.offsetExists(@ctx.Session, (string)"e_rok"))
+            if (global::Pchp.Core.Operators.offsetExists(@ctx.Session, "e_rok"))
             {
                 global::Pchp.Core.PhpString.Blob error = new global::Pchp.Core.PhpString.Blob(3);
                 error.Add("<div class=\"error\">");

@@ -35,13 +35,10 @@ namespace GamersStore
             // The navigation bar is written before the database is opened, so a failed connection
             // still leaves this header in the response ahead of the error text.
             Pchp.Core.Operators.Echo("<!DOCTYPE html>\n<html>\n<head>\n    <title>Oferta</title>\n    <link rel=\"stylesheet\" href=\"https://stackpath.bootstrapcdn.com/bootstrap/4.5.2/css/bootstrap.min.css\" integrity=\"sha384-JcKb8q3iqJ61gNV9KGb8thSsNjpSL0n8PARn9HuZOnIxN0hoP+VmmDGMN5t9UJ0Z\" crossorigin=\"anonymous\">\n\n<style>\n        body {\n            background-color: #F0F8FF;\n        }\n    </style>\n\n</head>\n<body>\n   <header>\n        <nav class=\"navbar navbar-expand-sm navbar-toggleable-sm navbar-primary border-bottom box-shadow mb-3\">\n            <div class=\"container\">\n                <a class=\"navbar-brand\" asp-area=\"\" href=\"index_zalogowany.php\">GAMERS_STORE</a>\n                <button class=\"navbar-toggler\" type=\"button\" data-toggle=\"collapse\" data-target=\".navbar-collapse\" aria-controls=\"navbarSupportedContent\"\n                        aria-expanded=\"false\" aria-label=\"Toggle navigation\">\n                    <span class=\"navbar-toggler-icon\"></span>\n                </button>\n                <div class=\"navbar-collapse collapse d-sm-inline-flex justify-content-between\">\n                    <ul class=\"navbar-nav flex-grow-1\">\n                        <li class=\"nav-item\">\n                            <a class=\"nav-link text-dark\" asp-area=\"\" href=\"oferta_zalogowany.php\">Oferta</a>\n                        </li>\n                        <li class=\"nav-item\">\n                            <a class=\"nav-link text-dark\" asp-area=\"\" href=\"onas_zalogowany.php\">O nas</a>\n                        </li>\n                        <li class=\"nav-item\">\n                            <a class=\"nav-link text-dark\" asp-area=\"\" href=\"kontakt_zalogowany.php\">Kontakt</a>\n                        </li>\n\n                    </ul>\n                    <ul class=\"nav justify-content-end\">\n                        <li class=\"nav-item\">\n                            <a class=\"nav-link text-dark\" asp-area=\"\" href=\"logout.php\">Wyloguj się</a>\n                        </li>\n                    </ul>\n                </div>\n            </div>\n        </nav>\n    </header>\n\n    ", ctx);
-            locals.SetItemValue(new Pchp.Core.IntStringKey("servername"), (Pchp.Core.PhpValue)((string)"localhost"));
-            locals.SetItemValue(new Pchp.Core.IntStringKey("username"), (Pchp.Core.PhpValue)((string)"root"));
-            locals.SetItemValue(new Pchp.Core.IntStringKey("password"), (Pchp.Core.PhpValue)((string)""));
-            locals.SetItemValue(new Pchp.Core.IntStringKey("dbname"), (Pchp.Core.PhpValue)((string)"gry"));
-            PhpArray target = locals;
-            IntStringKey connKey = new Pchp.Core.IntStringKey("conn");
-            Context connCtx = ctx;
+            locals.SetItemValue(new Pchp.Core.IntStringKey("servername"), (Pchp.Core.PhpValue)"localhost");
+            locals.SetItemValue(new Pchp.Core.IntStringKey("username"), (Pchp.Core.PhpValue)"root");
+            locals.SetItemValue(new Pchp.Core.IntStringKey("password"), (Pchp.Core.PhpValue)"");
+            locals.SetItemValue(new Pchp.Core.IntStringKey("dbname"), (Pchp.Core.PhpValue)"gry");
             // The connection settings are read back from locals rather than used directly, so
             // changing any of the four values above changes what the constructor receives.
             Pchp.Core.PhpValue value = ((Pchp.Core.PhpHashtable)locals)["servername"];
@@ -53,7 +50,7 @@ namespace GamersStore
             value = ((Pchp.Core.PhpHashtable)locals)["dbname"];
             // Constructing mysqli connects at once; the trailing -1, null and 0 are the port,
             // socket and flags arguments.
-            target.SetItemValue(connKey, PhpValue.FromClass((object)new Peachpie.Library.MySql.MySqli.mysqli(connCtx, servername, username, password, value.AsString(ctx), -1, (string)null, 0)));
+            locals.SetItemValue(new Pchp.Core.IntStringKey("conn"), PhpValue.FromClass(new Peachpie.Library.MySql.MySqli.mysqli(ctx, servername, username, password, value.AsString(ctx), -1, null, 0)));
             // connect_error is read as a bool, so an empty or null message counts as a successful
             // connection.
             if (connectErrorFlag.Target(connectErrorFlag, ((Pchp.Core.PhpHashtable)locals)["conn"], ctx, new Pchp.Core.Dynamic.CallerTypeParam(self)))
@@ -67,7 +64,7 @@ namespace GamersStore
                 throw new Pchp.Core.ScriptDiedException((Pchp.Core.PhpValue)(new Pchp.Core.PhpString(message)));
             }
 
-            locals.SetItemValue(new Pchp.Core.IntStringKey("sql"), (Pchp.Core.PhpValue)((string)"SELECT * FROM ps5"));
+            locals.SetItemValue(new Pchp.Core.IntStringKey("sql"), (Pchp.Core.PhpValue)"SELECT * FROM ps5");
             // The query result lands in locals under the common "result" key, which the num_rows
             // and fetch_assoc calls below read.
             locals.SetItemValue(Pchp.Core.CommonPhpArrayKeys.result, querySite.Target(querySite, ((Pchp.Core.PhpHashtable)locals)["conn"], ctx, new Pchp.Core.Dynamic.CallerTypeParam(self), new Pchp.Core.IndirectLocal(locals, "sql")));

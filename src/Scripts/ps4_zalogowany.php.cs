@@ -14,12 +14,11 @@ namespace Scripts
 	[Script("ps4_zalogowany.php", 637909039642877282L)]
 	public abstract class ps4_zalogowany_php
 	{
-		#pragma warning disable 162
 
 		public static long Execute(Context ctx, PhpArray locals, object @this, System.RuntimeTypeHandle self)
 		{
 			ctx.OnInclude<ps4_zalogowany_php>();
-			Pchp.Library.Session.session_start(ctx, ((PhpArray)default));
+			Pchp.Library.Session.session_start(ctx);
 			// The session must be started before this check. Any "zalogowany" key counts as signed
 			// in, whatever its value.
 			if (!Operators.offsetExists(ctx.Session, "zalogowany")) 
@@ -63,7 +62,7 @@ namespace Scripts
 			locals.SetItemValue(new IntStringKey("dbname"), ((PhpValue)"gry"));
 			// Opens the connection to the "gry" database on localhost with the default port and
 			// socket. The later calls read the connection back from locals by the "conn" key.
-			locals.SetItemValue(new IntStringKey("conn"), PhpValue.FromClass(new mysqli(ctx, ((PhpHashtable)locals)[new IntStringKey("servername")].AsString(ctx), ((PhpHashtable)locals)[new IntStringKey("username")].AsString(ctx), ((PhpHashtable)locals)[new IntStringKey("password")].AsString(ctx), ((PhpHashtable)locals)[new IntStringKey("dbname")].AsString(ctx), -1, ((string)default), 0)));
+			locals.SetItemValue(new IntStringKey("conn"), PhpValue.FromClass(new mysqli(ctx, ((PhpHashtable)locals)[new IntStringKey("servername")].AsString(ctx), ((PhpHashtable)locals)[new IntStringKey("username")].AsString(ctx), ((PhpHashtable)locals)[new IntStringKey("password")].AsString(ctx), ((PhpHashtable)locals)[new IntStringKey("dbname")].AsString(ctx), -1, null, 0)));
 			// A non-empty connect_error stops the page with that message. The menu above has
 			// already been sent by then, so the message appears under it.
 			if (Pchp.Core.Convert.ToBoolean(((mysqli)((PhpHashtable)locals)[new IntStringKey("conn")].Object).connect_error))
@@ -92,7 +91,7 @@ namespace Scripts
 			}
 			else
 			{
-				Operators.Echo(((string)"0 results"), ctx);
+				Operators.Echo("0 results", ctx);
 			}
 			((mysqli)((PhpHashtable)locals)[new IntStringKey("conn")].Object).close();
 			// Closes a div that this page never opens.

@@ -14,7 +14,6 @@ namespace Scripts
 	[Script("ps5.php", 637908867721546490L)]
 	public abstract class ps5_php
 	{
-		#pragma warning disable 162
 
 		public static long Execute(Context ctx, PhpArray locals, object @this, System.RuntimeTypeHandle self)
 		{
@@ -55,7 +54,7 @@ namespace Scripts
 			locals.SetItemValue(new IntStringKey("dbname"), ((PhpValue)"gry"));
 			// Opens the connection to the "gry" database on localhost with the default port and
 			// socket. Later steps read it back from locals by the "conn" key.
-			locals.SetItemValue(new IntStringKey("conn"), PhpValue.FromClass(new mysqli(ctx, ((PhpHashtable)locals)[new IntStringKey("servername")].AsString(ctx), ((PhpHashtable)locals)[new IntStringKey("username")].AsString(ctx), ((PhpHashtable)locals)[new IntStringKey("password")].AsString(ctx), ((PhpHashtable)locals)[new IntStringKey("dbname")].AsString(ctx), -1, ((string)default), 0)));
+			locals.SetItemValue(new IntStringKey("conn"), PhpValue.FromClass(new mysqli(ctx, ((PhpHashtable)locals)[new IntStringKey("servername")].AsString(ctx), ((PhpHashtable)locals)[new IntStringKey("username")].AsString(ctx), ((PhpHashtable)locals)[new IntStringKey("password")].AsString(ctx), ((PhpHashtable)locals)[new IntStringKey("dbname")].AsString(ctx), -1, null, 0)));
 			// If the connection fails, the page stops with the error text after the menu has
 			// already been sent.
 			if (Pchp.Core.Convert.ToBoolean(((mysqli)((PhpHashtable)locals)[new IntStringKey("conn")].Object).connect_error))
@@ -85,7 +84,7 @@ namespace Scripts
 			}
 			else
 			{
-				Operators.Echo(((string)"0 results"), ctx);
+				Operators.Echo("0 results", ctx);
 			}
 			((mysqli)((PhpHashtable)locals)[new IntStringKey("conn")].Object).close();
 			// Closes div elements that this page never opens.
