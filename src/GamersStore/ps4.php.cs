@@ -70,7 +70,7 @@ namespace GamersStore
 			{
 				// The same property is read a second time as a value, so the message text can be
 				// appended to the output that ends the script.
-				throw new ScriptDiedException((PhpValue)("Connection failed: " + ps4_php.ConnectErrorTextBinder.Target(ps4_php.ConnectErrorTextBinder, locals[@"conn"], ctx, new CallerTypeParam(__self)).ToString(ctx)));
+				throw new ScriptDiedException((PhpValue)("Connection failed: " + ps4_php.ConnectErrorValueBinder.Target(ps4_php.ConnectErrorValueBinder, locals[@"conn"], ctx, new CallerTypeParam(__self)).ToString(ctx)));
 			}
 			locals.SetItemValue(new IntStringKey(@"sql"), (PhpValue)(@"SELECT * FROM ps4"));
 			// The query result is stored under the shared "result" key, and num_rows and
@@ -112,7 +112,7 @@ namespace GamersStore
 		/// Second binder for connect_error, this time returning the raw value so the message text
 		/// can be printed.
 		/// </summary>
-		private static readonly CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>> ConnectErrorTextBinder = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>>.Create(global::Pchp.Core.Dynamic.BinderFactory.GetField("connect_error", Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle, Pchp.CodeAnalysis.Semantics.AccessMask.Read));
+		private static readonly CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>> ConnectErrorValueBinder = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>>.Create(global::Pchp.Core.Dynamic.BinderFactory.GetField("connect_error", Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle, Pchp.CodeAnalysis.Semantics.AccessMask.Read));
 		/// <summary>
 		/// Binds the query method. The SQL text is passed through an indirect reference to the
 		/// "sql" local.
